@@ -65,8 +65,8 @@ public class ConnMgrConnection : ClonableNotifyPropertyChangedBase<ConnMgrConnec
   public string ConnectionRadioType {
     get {
       switch (ConnectionType) {
-        case ConnMgrConnectionType.WiFi80211Infrastructure:
-        case ConnMgrConnectionType.WiFi80211AdHoc:
+        case ConnMgrConnectionType.WiFi:
+        case ConnMgrConnectionType.WiFiHotspot:
           return "WiFi";
         default:
           return "Cell";
@@ -463,8 +463,8 @@ public class ConnMgrConnection : ClonableNotifyPropertyChangedBase<ConnMgrConnec
   public string TypeSpecificHeader {
     get {
       switch (ConnectionType) {
-        case ConnMgrConnectionType.WiFi80211Infrastructure:
-        case ConnMgrConnectionType.WiFi80211AdHoc:
+        case ConnMgrConnectionType.WiFi:
+        case ConnMgrConnectionType.WiFiHotspot:
           return "wifi specific";
         default:
           return "cell specific";
@@ -474,8 +474,8 @@ public class ConnMgrConnection : ClonableNotifyPropertyChangedBase<ConnMgrConnec
   public Visibility CellSpecificPanelVisibility {
     get {
       switch (ConnectionType) {
-        case ConnMgrConnectionType.WiFi80211Infrastructure:
-        case ConnMgrConnectionType.WiFi80211AdHoc:
+        case ConnMgrConnectionType.WiFi:
+        case ConnMgrConnectionType.WiFiHotspot:
           return Visibility.Collapsed;
         default:
           return Visibility.Visible;
@@ -485,8 +485,8 @@ public class ConnMgrConnection : ClonableNotifyPropertyChangedBase<ConnMgrConnec
   public Visibility WifiSpecificPanelVisibility {
     get {
       switch (ConnectionType) {
-        case ConnMgrConnectionType.WiFi80211Infrastructure:
-        case ConnMgrConnectionType.WiFi80211AdHoc:
+        case ConnMgrConnectionType.WiFi:
+        case ConnMgrConnectionType.WiFiHotspot:
         return Visibility.Visible;
         default:
         return Visibility.Collapsed;

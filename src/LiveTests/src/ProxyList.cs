@@ -1,0 +1,6 @@
+using System.Collections.ObjectModel;
+
+namespace zCellular {
+  public class ProxyList : ObservableCollection<Proxy> {
+  }
+}

@@ -312,6 +312,23 @@ namespace zCellular
 
         #endregion
 
+        #region Menu
+        private void ConnMgrMenuItem_Click(object sender, EventArgs e)
+        {
+            NavigationService.Navigate(new Uri("/ConnMgrPivotPage.xaml", UriKind.Relative));
+        }
+
+        private void WiFiMenuItem_Click(object sender, EventArgs e)
+        {
+            NavigationService.Navigate(new Uri("/WiFiPivotPage.xaml", UriKind.Relative));
+        }
+
+        private void EmailConfigurationMenuItem_Click(object sender, EventArgs e)
+        {
+            NavigationService.Navigate(new Uri("/EmailConfigurationPage.xaml", UriKind.Relative));
+        }
+        #endregion
+
         #region IProgressReport methods
 
         public void AdapterAddToBox(string message, int context)

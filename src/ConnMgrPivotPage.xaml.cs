@@ -18,7 +18,7 @@ namespace zCellular
 
         public ConnMgrPivotPage() {
             InitializeComponent();
-            _connList=new ConnMgrConnectionsList();
+            _connList=new ConnMgrConnectionsList(App.NativeInstace.CellHelperCOM);
             DataContext=this;
         }
 

@@ -21,6 +21,11 @@ namespace zCellular
             AddProxyButton.Text = "Add";
             AddProxyButton.Click += this.AddProxyButton_Click;
 
+            // The pickers' lists are static: set before DataContext, so that each index binds to its list
+            ConnectionType.ItemsSource = ConnMgrConnection.ConnectionTypesList;
+            ConnectBehavior.ItemsSource = ConnMgrConnection.ConnectBehaviorsList;
+            ReconnectAlgorithm.ItemsSource = ConnMgrConnection.ReconnectAlgsList;
+
             this.DataContext = App.CurrentConnection.Clone();
         }
 

@@ -1,10 +1,26 @@
+using System.Linq;
 using System.Windows;
+using Microsoft.CellularAPI;
 using Microsoft.zCellularHelper;
 using Xunit;
 using zCellular;
 
 public class ConnectionTests
 {
+    [Fact]
+    public void ConnectionsList_HoldsTheConnectionManagersConnections()
+    {
+        var phone = SimulatedPhone.Current = new SimulatedPhone();
+        phone.Connections.Add(new SimulatedConnection { Name = "Home", Type = (int)ConnMgrConnectionType.WiFi });
+        phone.Connections.Add(new SimulatedConnection { Name = "Internet", Type = (int)ConnMgrConnectionType.CellGsmPacketType });
+
+        // as ConnMgrPivotPage builds it
+        var list = new ConnMgrConnectionsList(new NativeInstance().CellHelperCOM);
+        Assert.Equal(new[] { "Home", "Internet" }, list.Select(c => c.ConnectionName));
+        Assert.Equal(new[] { "WiFi", "Cell" }, list.Select(c => c.ConnectionRadioType));
+        Assert.All(list, c => Assert.False(c.Modified));
+    }
+
     [Fact]
     public void Editing_CloneChangedAndAssignedBackLands_DroppedCloneLeavesOriginal()
     {

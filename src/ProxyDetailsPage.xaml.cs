@@ -52,6 +52,8 @@ namespace zCellular
 
         private void Save_Click(object sender, EventArgs e)
         {
+            ProxyName.GetBindingExpression(TextBox.TextProperty).UpdateSource();
+
             if (_isNew)
             {
                 // Add

@@ -2,7 +2,7 @@
 // (Microsoft.zCellularHelper), which is not in this repository. On the phone it
 // runs command lines privileged and reads the modem and the connection manager;
 // here it works on the SimulatedPhone of the cellular API stand-in: StartProcess
-// keeps and prints each command line, WwanQuery reports the modem's state line by
+// prints each command line, WwanQuery reports the modem's state line by
 // line, CMQuerying the connection manager's connections for a query type, and
 // GetConnections lists those connections.
 namespace Microsoft.zCellularHelper
@@ -15,11 +15,8 @@ namespace Microsoft.zCellularHelper
     {
         private readonly SimulatedPhone _phone = SimulatedPhone.Current;
 
-        public readonly List<string> CommandLines = new List<string>();
-
         public void StartProcess(string commandLine)
         {
-            CommandLines.Add(commandLine);
             Console.WriteLine(commandLine);
         }
 

@@ -44,7 +44,7 @@ namespace zCellular
             modem.ModemEvent += Modem_ModemEvent;
             App.NativeInstace.CellularCOM.RegisterForModemExistenceChanges(modem);
 
-            String[] xmlPaths = Directory.GetFiles(QxdmXmlPath, "QXDM_*.xml");
+            String[] xmlPaths = Directory.Exists(QxdmXmlPath) ? Directory.GetFiles(QxdmXmlPath, "QXDM_*.xml") : new String[0];
             foreach (String ss in xmlPaths)
             {
                 FilterChoices.Items.Add(System.IO.Path.GetFileNameWithoutExtension(ss));

@@ -22,26 +22,33 @@ public class ConnectionTests
     }
 
     [Fact]
-    public void Editing_CloneChangedAndAssignedBackLands_DroppedCloneLeavesOriginal()
+    public void Editing_CloneChangedAndAssignedBackLands_DroppedCloneLeavesOriginalAndItsProxies()
     {
         // as ConnectionDetailsPivotPage edits App.CurrentConnection
         var connection = new ConnMgrConnection { ConnectionName = "Internet" };
+        connection.AddProxy(new Proxy { Name = "kept" });
         connection.Modified = false;
 
         var dropped = connection.Clone();
         dropped.ConnectionName = "Dropped";
         dropped.ReconnectAttempts = 9;
+        // as ProxyDetailsPage adds to and updates the proxies of the clone
+        dropped.AddProxy(new Proxy { Name = "dropped" });
+        dropped.ProxiesList[0].Assign(new Proxy { Name = "renamed" });
         Assert.Equal("Internet", connection.ConnectionName);
         Assert.Equal(0, connection.ReconnectAttempts);
+        Assert.Equal(new[] { "kept" }, connection.ProxiesList.Select(p => p.Name));
         Assert.False(connection.Modified);
 
         var model = connection.Clone();
         model.ConnectionName = "MMS";
         model.ConnectBehaviorIndex = (int)ConnMgrConnectBehavior.AlwaysConnected;
+        model.AddProxy(new Proxy { Name = "added" });
         Assert.True(model.Modified);
         connection.Assign(model);
         Assert.Equal("MMS", connection.ConnectionName);
         Assert.Equal(ConnMgrConnectBehavior.AlwaysConnected, connection.ConnectBehavior);
+        Assert.Equal(new[] { "kept", "added" }, connection.ProxiesList.Select(p => p.Name));
     }
 
     [Fact]

@@ -823,6 +823,17 @@ public class ConnMgrConnection : ClonableNotifyPropertyChangedBase<ConnMgrConnec
     }
   }
 
+  // the clone edits copies of the proxies, so that a clone dropped on cancel leaves them as they were
+  public override ConnMgrConnection Clone() {
+    ConnMgrConnection copy=base.Clone();
+    ProxyList proxies=new ProxyList();
+    foreach (Proxy proxy in _proxiesList) {
+      proxies.Add(proxy.Clone());
+    }
+    copy.ProxiesList=proxies;
+    return copy;
+  }
+
   public override void ValidateChanges(ConnMgrConnection obj) {
     // nothing to validate
   }

@@ -36,7 +36,7 @@ namespace zCellular
             modem = new Modem();
 
 
-            timeOffset = DateTime.Now - DateTime.Now;
+            timeOffset = TimeSpan.Zero;
             this.timer = new DispatcherTimer();
             this.timer.Interval = new TimeSpan(0, 0, 1);
             this.timer.Tick += new EventHandler(timer_Tick);
@@ -45,9 +45,9 @@ namespace zCellular
             App.NativeInstace.CellularCOM.RegisterForModemExistenceChanges(modem);
 
             String[] xmlPaths = Directory.Exists(QxdmXmlPath) ? Directory.GetFiles(QxdmXmlPath, "QXDM_*.xml") : new String[0];
-            foreach (String ss in xmlPaths)
+            foreach (String xmlPath in xmlPaths)
             {
-                FilterChoices.Items.Add(System.IO.Path.GetFileNameWithoutExtension(ss));
+                FilterChoices.Items.Add(System.IO.Path.GetFileNameWithoutExtension(xmlPath));
             }
         }
 
@@ -84,12 +84,12 @@ namespace zCellular
 
             _SYSTEMTIME systime = networkTimeChangedParams.pUTCSystemTime;
             displayTime = new DateTime(
-                (int)systime.wYear,
-                (int)systime.wMonth,
-                (int)systime.wDay,
-                (int)systime.wHour,
-                (int)systime.wMinute,
-                (int)systime.wSecond);
+                systime.wYear,
+                systime.wMonth,
+                systime.wDay,
+                systime.wHour,
+                systime.wMinute,
+                systime.wSecond);
 
             timeOffset = DateTime.Now - displayTime;
 
@@ -115,9 +115,9 @@ namespace zCellular
         {
             IRegistrationStatus status = iRegistrationStatus[0];
             RILSYSTEMTYPE type = status.SystemType;
-            byte[] lnew = new byte[Buffer.ByteLength(status.OperatorName.wszLongName)];
-            Buffer.BlockCopy(status.OperatorName.wszLongName, 0, lnew, 0, lnew.Length);
-            string operatorName = Encoding.Unicode.GetString(lnew,0, lnew.Length);
+            byte[] nameBytes = new byte[Buffer.ByteLength(status.OperatorName.wszLongName)];
+            Buffer.BlockCopy(status.OperatorName.wszLongName, 0, nameBytes, 0, nameBytes.Length);
+            string operatorName = Encoding.Unicode.GetString(nameBytes, 0, nameBytes.Length);
 
             // Update elements on the UI thread
             this.Dispatcher.BeginInvoke(() =>
